@@ -40,8 +40,11 @@ namespace UnityEngine
             foreach (var w in waiting.ToList())
                 if (!w.owner)
                     waiting.Remove(w);
-                else if (time >= w.wake && waiting.Remove(w))
+                else if (time >= w.wake)
+                {
+                    waiting.Remove(w);
                     Resume(w.owner, w.routine);
+                }
             GUI.drawn.Clear();
             GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1, 1, 1));
             Each(b => b.started, b => { }, "OnGUI");
