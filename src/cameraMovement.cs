@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class cameraMovement : MonoBehaviour {
 	
-	private int rotatePosition = 1;
+	private float rotatePosition = 1;
 	public int speed = 2;
 	// Use this for initialization
 	void Start () 
@@ -16,7 +16,7 @@ public class cameraMovement : MonoBehaviour {
 	{
 		if(rotatePosition <= 360)
 		{
-			rotatePosition = (int)(rotatePosition + speed * Time.deltaTime);
+			rotatePosition = rotatePosition + speed * Time.deltaTime;
 			transform.Rotate(new Vector3(0, rotatePosition, 0));
 		}
 		

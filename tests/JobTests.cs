@@ -235,13 +235,20 @@ public class JobTests
     }
 
     [Fact]
-    public void CameraTurnsAboutYEachFrame()
+    public void CameraTurnsAboutYEachFrameByAGrowingAngle()
     {
         Go();
-        var camera = GameObject.Find("Main Camera").transform;
-        var y = camera.eulerAngles.y;
-        Do("wait 0.2");
-        Assert.Equal(y + 10, camera.eulerAngles.y);
+        var camera = (cameraMovement)Object.FindObjectOfType(typeof(cameraMovement));
+        var y = new float[4];
+        for (var frame = 0; frame < 4; frame++)
+        {
+            y[frame] = camera.transform.eulerAngles.y;
+            Do("wait 0.02");
+        }
+        var step = camera.speed * Time.deltaTime;
+        Assert.True(y[1] - y[0] > 1);
+        Assert.Equal(step, (y[2] - y[1]) - (y[1] - y[0]), 3);
+        Assert.Equal(step, (y[3] - y[2]) - (y[2] - y[1]), 3);
     }
 
     [Fact]
