@@ -66,8 +66,8 @@ public class LevelSelection : MonoBehaviour
     {
         // The axes scale separately, so the aspect ratio is not kept. For example, 1280x720 gives
         // x = 1.25 and y = 0.9375, so buttons stretch sideways.
-        scale.x = (float)Screen.width / originalWidth;
-        scale.y = (float)Screen.height / originalHeight;
+        scale.x = Screen.width / originalWidth;
+        scale.y = Screen.height / originalHeight;
         scale.z = 1f;
         // The caller's GUI matrix is kept here and put back at the end of OnGUI. Other OnGUI
         // scripts then don't draw with this scale.
